@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts the site as the README does and checks both jobs of the page with curl.
 lighttpd -D -f lighttpd.conf &
-trap 'kill $!' EXIT
+trap 'kill $!; rm -f $jar' EXIT
 url=http://localhost:8080
 for i in $(seq 60); do curl -s -o /dev/null $url/patchapprove.aspx && break; sleep 1; done
 passed=0 failed=0
