@@ -39,16 +39,15 @@ public partial class PatchApprove : System.Web.UI.Page
                 }
                 else
                 {
-                    // Passing false sets the redirect without ending the response, so the page
-                    // lifecycle still runs.
-                    HttpContext.Current.Response.Redirect("ExecutiveLogin.aspx", false);
+                    // Passing true ends the response, so the page is not rendered after the redirect.
+                    HttpContext.Current.Response.Redirect("ExecutiveLogin.aspx", true);
                 }
 
             }
         }
         catch (Exception ex)
         {
-            HttpContext.Current.Response.Redirect("ExecutiveLogin.aspx", false);
+            HttpContext.Current.Response.Redirect("ExecutiveLogin.aspx", true);
         }
     }
 }

@@ -8,6 +8,7 @@ passed=0 failed=0
 check() { if grep -q "$2" <<< "$3"; then passed=$((passed+1)); else failed=$((failed+1)); echo "FAIL: $1"; fi; }
 
 check "signed out is sent to login" "^302 .*/ExecutiveLogin.aspx$" "$(curl -s -o /dev/null -w '%{http_code} %{redirect_url}' $url/patchapprove.aspx)"
+check "signed out page is not rendered" "^0$" "$(curl -s $url/patchapprove.aspx | grep -c hdfAppMode)"
 
 jar=$(mktemp)
 page=$(curl -s -L -c $jar -b $jar "$url/ExecutiveLogin.aspx?user=jane&data=ExecutiveUserName%3DJane%2520Doe%26ExecutiveUserID%3D7%26TokenRights%3Dall")
